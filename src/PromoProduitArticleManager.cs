@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+using System.Net.NetworkInformation;
+
+
+namespace StockCommander
+{
+    public static class PromoProduitArticleManager
+    {
+        internal static bool DeleteArticleFromAllPromos(article article)
+        {
+            return SQLQuery.FnExecUpdateQuery("UPDATE `PromoProduitArticle` SET `Active` = '0' WHERE `PromoProduitArticle`.`IDArticleCmd` = '" + Convert.ToString(article.DBID).Replace("\\", "\\\\").Replace("'", "''") + "' ; ");
+            
+        }
+    }
+}
