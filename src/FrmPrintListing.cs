@@ -523,6 +523,8 @@ namespace StockCommander
         {
             TXTBtoPrint.Text = Header + TxtToPrint;
             BTNote.Visible = false;
+            // Only a listing with supplier checkboxes can be sorted by supplier.
+            if (CKBF[0] != null) CKSortFourn.Checked = frmParent.PrintFournByFourn;
         }
 
         /// <summary>
