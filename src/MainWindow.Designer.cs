@@ -112,7 +112,6 @@ namespace StockCommander
             // SCListing
             // 
             this.SCListing.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.SCListing.SplitterDistance = 260;
             this.SCListing.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.SCListing.IsSplitterFixed = true;
             this.SCListing.Panel1.AutoScroll = true;
@@ -137,7 +136,7 @@ namespace StockCommander
             this.Controls.Add(this.MSMain);
             this.MainMenuStrip = this.MSMain;
             this.Name = "MainWindow";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "StockCommander";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -71,6 +71,7 @@ namespace StockCommander
         public MainWindow()
         {
             InitializeComponent();
+            SCListing.SplitterDistance = 260;
             for (int c = 0; c < nbrCols; c++)
             {
                 LBLTitle[c] = new Label();
@@ -392,7 +393,7 @@ namespace StockCommander
             {
                 lineCtrl[i, c].Visible = FnIsColumnShown(c);
                 lineCtrl[i, c].Location = new Point(x, y * lineHeight);
-                if (lineCtrl[i, c].Visible) x += colWidth[c];
+                if (FnIsColumnShown(c)) x += colWidth[c];
             }
         }
 
@@ -407,7 +408,7 @@ namespace StockCommander
             {
                 LBLTitle[c].Visible = FnIsColumnShown(c);
                 LBLTitle[c].Location = new Point(x, 0);
-                if (LBLTitle[c].Visible) x += colWidth[c];
+                if (FnIsColumnShown(c)) x += colWidth[c];
             }
             if (loaded == 1) FnFilter();
         }
@@ -558,7 +559,7 @@ namespace StockCommander
                 LBLName[i].Visible = shown;
                 for (int c = 0; c < nbrCols; c++)
                 {
-                    lineCtrl[i, c].Visible &= shown;
+                    lineCtrl[i, c].Visible = shown && FnIsColumnShown(c);
                 }
                 if (shown) y++;
             }
