@@ -46,7 +46,7 @@ namespace StockCommander
 
         public static int GetIndexForDBID(fournisseur[] fourn, int DBID)
         {
-            for (int i = 0; fourn[i] != null; i++)
+            for (int i = 0; i < fourn.Length && fourn[i] != null; i++)
             {
                 if (fourn[i].DBID == DBID)
                 { 
@@ -58,7 +58,7 @@ namespace StockCommander
 
         public static int GetIndexForLongDBID(fournisseur[] fourn, string longDBID)
         {
-             for (int i = 0; fourn[i] != null; i++)
+             for (int i = 0; i < fourn.Length && fourn[i] != null; i++)
             {
                 if (fourn[i].GetIDStockCommander() == longDBID)
                 { 
@@ -76,8 +76,7 @@ namespace StockCommander
 
         public static string GetFournNameForLongID(fournisseur[] fourn, string longID)
         {
-            // This is the only lookup that also checks the array length; an unknown ID returns the
-            // ID itself as the name.
+            // An unknown ID returns the ID itself as the name.
             for (int i = 0; i < fourn.Length && fourn[i] != null; i++)
             {
                 if (fourn[i].GetIDStockCommander() == longID)
