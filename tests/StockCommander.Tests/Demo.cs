@@ -74,9 +74,12 @@ namespace StockCommander.Tests
         static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         static readonly HashSet<Form> handled = new HashSet<Form>();
         public static readonly List<string> Messages = new List<string>();
+        static Exception replyError;
 
-        static Ui()
+        /// <summary>Starts the window thread once; not in a static constructor, which the thread itself needs.</summary>
+        static void Launch()
         {
+            if (invoker != null) return;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread t = new Thread(() =>
             {
@@ -99,6 +102,7 @@ namespace StockCommander.Tests
         public static void Run(Action action, params Action<Form>[] replies)
         {
             Exception error = null;
+            lock (Messages) Launch();
             lock (answers)
             {
                 answers.Clear();
@@ -106,6 +110,8 @@ namespace StockCommander.Tests
                 foreach (Action<Form> r in replies) answers.Enqueue(r);
             }
             invoker.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception ex) { error = ex; } }));
+            error = error ?? replyError;
+            replyError = null;
             if (error != null) throw new Exception("Erreur dans la fenêtre", error);
             Assert.Empty(answers);
         }
@@ -126,7 +132,9 @@ namespace StockCommander.Tests
                 var field = dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 Messages.Add(field == null ? dialog.Text : (string)field.GetValue(dialog));
             }
-            reply(dialog);
+            // Replied to outside the timer's tick, so that the dialogs which the reply opens are
+            // answered too.
+            invoker.BeginInvoke((MethodInvoker)(() => { try { reply(dialog); } catch (Exception ex) { replyError = ex; } }));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
