@@ -168,8 +168,15 @@ namespace StockCommander
         /// </summary>
         private void FnReadCfg()
         {
-            if (!File.Exists(cfgFile)) return;
-            string[] v = File.ReadAllText(cfgFile).Trim().Split(';');
+            string[] v;
+            try
+            {
+                v = File.ReadAllText(cfgFile).Trim().Split(';');
+            }
+            catch (IOException)
+            {
+                return;
+            }
             try
             {
                 pct = float.Parse(v[0]);

@@ -134,7 +134,7 @@ namespace StockCommander.Tests
             }
             // Replied to outside the timer's tick, so that the dialogs which the reply opens are
             // answered too.
-            invoker.BeginInvoke((MethodInvoker)(() => { try { reply(dialog); } catch (Exception ex) { replyError = ex; } }));
+            invoker.BeginInvoke((MethodInvoker)(() => { try { reply(dialog); } catch (Exception ex) { replyError = ex; } handled.Remove(dialog); }));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

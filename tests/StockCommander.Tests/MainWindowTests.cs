@@ -168,7 +168,7 @@ namespace StockCommander.Tests
             });
             Assert.Equal(mw.EncrypterMD5("nouveau"), File.ReadAllText(@"data/cfg/pwd.key").Trim());
             Assert.Equal(0f, mw.art[0].Stock[1]);
-            Assert.Equal("0;", Demo.Sql("SELECT COUNT(*) FROM Article_cmd_Archive, Article_cmd WHERE Article_cmd.ID=Article_cmd_Archive.IDArticle AND IDMainPos=0 AND Article_cmd.IDArticle=1"));
+            Assert.Equal("0;", Demo.Sql("SELECT COUNT(*) FROM Article_cmd_Archive, Article_cmd WHERE Article_cmd.ID=Article_cmd_Archive.IDArticle AND Article_cmd.IDMainPos=0 AND Article_cmd.IDArticle=1"));
             Ui.Close(mw);
         }
 
