@@ -17,7 +17,7 @@ namespace StockCommander
         /// </summary>
         private string FnGenerateXLSAndSendMail(string tmpStr, int f, Boolean SendPerMail, Boolean toPDF, List<String> filesWithCSVPath)
         {
-            string fileName = "Commande_" + refCmdGeneric + DateTime.Now.ToString("_yyyyMMddHHmmss_") + f;
+            string fileName = "Commande_" + refCmdGeneric + DateTime.Now.ToString("_yyyyMMddHHmmssfff_") + f;
             string pdfOutputFile = Path.Combine(Application.StartupPath, "data\\pdf\\", fileName + ".pdf");
             XlsOutputFile = Path.Combine(Application.StartupPath, "data\\xls\\", fileName + ".xls");
 

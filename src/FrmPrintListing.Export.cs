@@ -15,7 +15,7 @@ namespace StockCommander
         /// </summary>
         private void FnGenerateXLS(string tmpStr, int f, bool sendPerMail, bool toPDF)
         {
-            string fileName = "Listing" + DateTime.Now.ToString("_yyyyMMddHHmmss_") + f;
+            string fileName = "Listing" + DateTime.Now.ToString("_yyyyMMddHHmmssfff_") + f;
             XlsOutputFile = Path.Combine(Application.StartupPath, "data\\xls\\", fileName + ".xls");
 
             Excel.Application xlApp = new Excel.Application();
