@@ -24,44 +24,13 @@ namespace StockCommander
             Excel.Application xlApp = new Excel.Application();
             Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
             Excel.Worksheet xlWorkSheet = (Excel.Worksheet)xlWorkBook.ActiveSheet;
-            string[] lines = tmpStr.Replace("\r\n", "\n").Split('\n');
-            for (int l = 0; l < lines.Length; l++)
-            {
-                string[] cells = lines[l].Split('|', ':');
-                for (int c = 0; c < cells.Length; c++)
-                {
-                    xlWorkSheet.Cells[l + 1, c + 1].Value = cells[c].Trim();
-                }
-            }
+            int nbrLines;
+            XlsExport.FnFillSheet(xlWorkSheet, tmpStr, new[] { '|', ':' }, out nbrLines);
             for (int col = 1; col <= 6; col++)
             {
                 AutoFitColumn(xlWorkSheet, col);
             }
-            xlWorkBook.SaveAs(XlsOutputFile);
-            if (toPDF)
-            {
-                xlWorkBook.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, pdfOutputFile);
-            }
-            if (directPrint)
-            {
-                xlWorkSheet.PrintOut();
-            }
-            if (!directPrint && !toPDF)
-            {
-                xlApp.Visible = true;
-            }
-            else
-            {
-                xlWorkBook.Close(false);
-                xlApp.Quit();
-            }
-            // Only Excel's COM objects can be released.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp))
-            {
-                releaseObject(xlWorkSheet);
-                releaseObject(xlWorkBook);
-                releaseObject(xlApp);
-            }
+            XlsExport.FnSaveAndClose(xlApp, xlWorkBook, xlWorkSheet, XlsOutputFile, toPDF ? pdfOutputFile : null, directPrint, releaseObject);
 
             if (!SendPerMail)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -21,47 +20,13 @@ namespace StockCommander
             Excel.Application xlApp = new Excel.Application();
             Excel.Workbook xlWorkBook = xlApp.Workbooks.Add();
             Excel.Worksheet xlWorkSheet = (Excel.Worksheet)xlWorkBook.ActiveSheet;
-            string[] lines = tmpStr.Replace("\r\n", "\n").Split('\n');
-            NbrLinesInXLS = lines.Length;
-            int nbrCols = 1;
-            for (int l = 0; l < lines.Length; l++)
-            {
-                string[] cells = lines[l].Split('|');
-                nbrCols = Math.Max(nbrCols, cells.Length);
-                for (int c = 0; c < cells.Length; c++)
-                {
-                    xlWorkSheet.Cells[l + 1, c + 1].Value = cells[c].Trim();
-                }
-            }
+            int nbrCols = XlsExport.FnFillSheet(xlWorkSheet, tmpStr, new[] { '|' }, out NbrLinesInXLS);
             for (int col = 1; col <= nbrCols; col++)
             {
                 AutoFitColumn(xlWorkSheet, col);
             }
-            xlWorkBook.SaveAs(XlsOutputFile);
-            if (toPDF)
-            {
-                xlWorkBook.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, Path.Combine(Application.StartupPath, "data\\pdf\\", fileName + ".pdf"));
-            }
-            if (directPrint)
-            {
-                xlWorkSheet.PrintOut();
-            }
-            if (!directPrint && !toPDF)
-            {
-                xlApp.Visible = true;
-            }
-            else
-            {
-                xlWorkBook.Close(false);
-                xlApp.Quit();
-            }
-            // Only Excel's COM objects can be released.
-            if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp))
-            {
-                releaseObject(xlWorkSheet);
-                releaseObject(xlWorkBook);
-                releaseObject(xlApp);
-            }
+            string pdfFile = Path.Combine(Application.StartupPath, "data\\pdf\\", fileName + ".pdf");
+            XlsExport.FnSaveAndClose(xlApp, xlWorkBook, xlWorkSheet, XlsOutputFile, toPDF ? pdfFile : null, directPrint, releaseObject);
         }
     }
 }
