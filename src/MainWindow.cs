@@ -80,11 +80,11 @@ namespace StockCommander
                 LBLTitle[c].Size = new Size(colWidth[c], lineHeight);
                 PNLTitles.Controls.Add(LBLTitle[c]);
             }
-            FnLayoutColumns();
 
             new checkdir().NewDirOk();
             AutoSave.SaveData();
             FnReadCfg();
+            FnLayoutColumns();
 
             Visible = false;
             new Password(this, 1).ShowDialog();
@@ -97,7 +97,7 @@ namespace StockCommander
             fourn = FournisseurManager.GetFournisseurTableauFromDB();
             entr = EntrepriseManager.GetTableauEntreprisesFromDB();
             nbrActivePlaces = EntrepriseManager.GetAmountEntreprise();
-            NbrFournUse = fourn.Count(f => f != null && f.Name != "");
+            FnInitListFourn();
             RefreshCBPOS();
             RefreshCBPrix();
             if (CBChoicePOS.Items.Count > 0)
@@ -198,7 +198,6 @@ namespace StockCommander
             {
                 MessageBox.Show("Erreur pendant la lecture de config.dat\r\n" + ex.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            FnLayoutColumns();
         }
 
         #endregion
