@@ -409,7 +409,7 @@ namespace StockCommander
         /// </summary>
         private void FnLayoutColumns()
         {
-            int x = SCListing.Panel1.Width + SCListing.SplitterWidth;
+            int x = SCListing.SplitterDistance + SCListing.SplitterWidth;
             for (int c = 0; c < nbrCols; c++)
             {
                 LBLTitle[c].Visible = FnIsColumnShown(c);

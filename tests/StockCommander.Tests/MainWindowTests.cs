@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,6 +33,12 @@ namespace StockCommander.Tests
             Assert.Equal("Coca-Cola 33cl", mw.SCListing.Panel1.Controls[0].Text.Trim());
             Assert.Equal(new float[] { 3, 5, 7, 9, 11 }, mw.art[0].Stock);
             Assert.Equal(2, mw.art[6].Fournisseur);
+            foreach (int col in new[] { 8, 15 })
+            {
+                Label title = mw.PNLTitles.Controls.OfType<Label>().First(l => l.Text == (col == 8 ? "Stock" : "Prix"));
+                TextBox box = Cell(mw, 0, col);
+                Assert.Equal(mw.PointToClient(box.Parent.PointToScreen(box.Location)).X, mw.PointToClient(title.Parent.PointToScreen(title.Location)).X);
+            }
             Ui.Close(mw);
         }
 
