@@ -6,4 +6,4 @@ here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/StockCommander.slnx" -v q -nologo
 "$here/stubs/server/setup-db.sh"
 "$here/stubs/start-services.sh"
-MONO_IOMAP=all xvfb-run -a dotnet test "$here/tests/StockCommander.Tests" --no-build
+LANG=fr_BE.UTF-8 MONO_IOMAP=all xvfb-run -a dotnet test "$here/tests/StockCommander.Tests" --no-build

@@ -58,6 +58,7 @@ namespace StockCommander.Tests
             Assert.Contains("PROMO:Email envoyé:bureau@stockcmd.example", summary);
             Assert.Equal("4;", Demo.Sql("SELECT COUNT(*) FROM EMAIL_HISTORY"));
             Assert.Equal(4, Demo.Files("csv", "*.csv").Length);
+            Assert.Contains(Demo.Files("csv", "*.csv"), c => File.ReadAllText(c).Contains("R003;Bière blonde 25cl;3"));
             Assert.Contains("Brasserie Dupont         : " + DateTime.Today.AddDays(-7).ToString("yyyy-MM-dd"), amounts);
             Ui.Close(mw);
         }
