@@ -245,7 +245,7 @@ namespace StockCommander
             {
                 IDMainPos = 99;
             }
-            SQLQuery.FnExecUpdateQuery("UPDATE  `Article_cmd` SET  `Libelle` = '" + TransformToSQLCompatible.RemoveWrongChar(art.Name) + "' , `Ordre`='" + ordre + "', `StockMin`='" + art.StockMin + "', `Arrondis` ='" + art.Arrondis.ToString().Replace(',', '.') + "'  , `Active`='1' , `DLC`='" + art.DLC + "' , `IDFournisseur`='" + art.Fournisseur + "', `Reference`='" + EscapeSQLValue(art.Ref) + "', `PrixAchat`='" + art.PrixAchat.ToString().Replace(',', '.') + "' , `Colisage`='" + art.colisage + "'  , `QTEBooked`='" + art.QTEBooked.ToString().Replace(',', '.') + "', `QTEBookedDelta`='" + art.QTEBookedDelta.ToString().Replace(',', '.') + "'  ,`IDStockCmdFourniseur` ='" + EscapeSQLValue(art.IDStockCmdFourniseur) + "'   ,`CurrentStock` ='" + art.GetCurrentStockForDBSQL() + "'   ,`CurrentOrder` ='" + art.GetCurrentOrderForDBSQL() + "' , Proportion='" + art.Proportion + "', Som1='" + art.Som1 + "', Som2='" + art.Som2 + "', CmdPromo='" + art.CmdPromo.ToString().Replace(',', '.') + "'  , `isExtraFresh`= '" + art.GetisExtraFreshForDB() + "', `PLU`= '" + EscapeSQLValue(art.PLU) + "' WHERE `Article_cmd`.`IDArticle` = '" + art.ID + "' AND  `Article_cmd`.`IDMainPos` = '" + IDMainPos + "'   ; ");
+            SQLQuery.FnExecUpdateQuery("UPDATE  `Article_cmd` SET  `Libelle` = '" + TransformToSQLCompatible.RemoveWrongChar(art.Name) + "' , `Ordre`='" + ordre + "', `StockMin`='" + art.StockMin.ToString().Replace(',', '.') + "', `Arrondis` ='" + art.Arrondis.ToString().Replace(',', '.') + "'  , `Active`='1' , `DLC`='" + art.DLC + "' , `IDFournisseur`='" + art.Fournisseur + "', `Reference`='" + EscapeSQLValue(art.Ref) + "', `PrixAchat`='" + art.PrixAchat.ToString().Replace(',', '.') + "' , `Colisage`='" + art.colisage + "'  , `QTEBooked`='" + art.QTEBooked.ToString().Replace(',', '.') + "', `QTEBookedDelta`='" + art.QTEBookedDelta.ToString().Replace(',', '.') + "'  ,`IDStockCmdFourniseur` ='" + EscapeSQLValue(art.IDStockCmdFourniseur) + "'   ,`CurrentStock` ='" + art.GetCurrentStockForDBSQL() + "'   ,`CurrentOrder` ='" + art.GetCurrentOrderForDBSQL() + "' , Proportion='" + art.Proportion + "', Som1='" + art.Som1 + "', Som2='" + art.Som2 + "', CmdPromo='" + art.CmdPromo.ToString().Replace(',', '.') + "'  , `isExtraFresh`= '" + art.GetisExtraFreshForDB() + "', `PLU`= '" + EscapeSQLValue(art.PLU) + "' WHERE `Article_cmd`.`IDArticle` = '" + art.ID + "' AND  `Article_cmd`.`IDMainPos` = '" + IDMainPos + "'   ; ");
         }
         /// <summary>
         /// Deactivates the article and moves its IDArticle above the current highest ID of the
@@ -286,7 +286,7 @@ namespace StockCommander
         /// </summary>
         internal static bool SendOneNewArticleToDB(article art, int IDMainPos, int ordre){
             string SQLUpdateNewArticles = "INSERT INTO `Article_cmd` (`ID`, `IDArticle`, `IDMainPos`, `Libelle`, `Ordre`, `StockMin`, `Arrondis`, `Active` , `IDFournisseur`,`Reference`,`Colisage` ,`QTEBooked`,`QTEBookedDelta` ,`IDStockCmdFourniseur`, `isExtraFresh`  , `PLU`  ) VALUES ";
-	        SQLUpdateNewArticles = SQLUpdateNewArticles + " (NULL, '" + art.ID + "', '" + IDMainPos + "', '" + TransformToSQLCompatible.RemoveWrongChar(art.Name) + "', '" + ordre + "', '" + art.StockMin + "', '" + art.Arrondis.ToString().Replace(',', '.') + "','1', '"+ art.Fournisseur +"', '" + EscapeSQLValue(art.Ref) + "'  , '" + art.colisage + "', '" + art.QTEBooked.ToString().Replace(',', '.') + "', '" + art.QTEBookedDelta.ToString().Replace(',', '.') + "' , '" + EscapeSQLValue(art.IDStockCmdFourniseur) + "' , '" + art.GetisExtraFreshForDB() + "' , '" + EscapeSQLValue(art.PLU) + "'  ) ;";
+	        SQLUpdateNewArticles = SQLUpdateNewArticles + " (NULL, '" + art.ID + "', '" + IDMainPos + "', '" + TransformToSQLCompatible.RemoveWrongChar(art.Name) + "', '" + ordre + "', '" + art.StockMin.ToString().Replace(',', '.') + "', '" + art.Arrondis.ToString().Replace(',', '.') + "','1', '"+ art.Fournisseur +"', '" + EscapeSQLValue(art.Ref) + "'  , '" + art.colisage + "', '" + art.QTEBooked.ToString().Replace(',', '.') + "', '" + art.QTEBookedDelta.ToString().Replace(',', '.') + "' , '" + EscapeSQLValue(art.IDStockCmdFourniseur) + "' , '" + art.GetisExtraFreshForDB() + "' , '" + EscapeSQLValue(art.PLU) + "'  ) ;";
 
             return SQLQuery.FnExecInsertQuery(SQLUpdateNewArticles);
         }
@@ -338,12 +338,11 @@ namespace StockCommander
                 {
                     // The archive row points to the active row's ID through a subselect, so it
                     // must run after SendArticleToDB has reactivated the article.
-                    sqlSource = sqlSource + "  (  (SELECT ID FROM Article_cmd WHERE Article_cmd.IDArticle='" + art[i].ID + "' AND IDMAINPOS ='" + IDMainPos + "' AND Active='1' ),  '" + art[i].Stock[j] + "',  '" + art[i].Cmd[j] + "' , '" + IDMainPos + "', 0, 0,  '" + art[i].PrixAchat.ToString().Replace(",",".") + "' ,  '" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "' , '" + System.DateTime.Today.AddDays(-7 * j).ToString("yyyy-MM-dd 00:00:00") + "' ) ,";
+                    sqlSource = sqlSource + "  (  (SELECT ID FROM Article_cmd WHERE Article_cmd.IDArticle='" + art[i].ID + "' AND IDMAINPOS ='" + IDMainPos + "' AND Active='1' ),  '" + art[i].Stock[j].ToString().Replace(',', '.') + "',  '" + art[i].Cmd[j].ToString().Replace(',', '.') + "' , '" + IDMainPos + "', 0, 0,  '" + art[i].PrixAchat.ToString().Replace(",",".") + "' ,  '" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "' , '" + System.DateTime.Today.AddDays(-7 * j).ToString("yyyy-MM-dd 00:00:00") + "' ) ,";
                 }
             }
-            // The statement header is never empty, so this always runs; with no articles the
-            // trimmed text has no VALUES rows.
-            if (sqlSource != "") SQLQuery.FnExecInsertQuery(sqlSource.TrimEnd(',')+ ";");
+            // Sent only when at least one VALUES row was added.
+            if (sqlSource.EndsWith(",")) SQLQuery.FnExecInsertQuery(sqlSource.TrimEnd(',')+ ";");
         }
 
         /// <summary>
@@ -401,15 +400,15 @@ namespace StockCommander
             {
                 // The insert stores Fournisseur+1 while the update below stores Fournisseur; for
                 // rows that get updated, the update value is the one kept.
-                sqlSource =  sqlSource + " (NULL, '" + art[i].ID + "', '" + IDMainPos + "', '" + TransformToSQLCompatible.RemoveWrongChar(art[i].Name) + "', '" + i + "', '" + art[i].StockMin + "', '" + art[i].Arrondis.ToString().Replace(',', '.') + "','1', '" + (art[i].Fournisseur+1).ToString() + "', '" + EscapeSQLValue(art[i].Ref) + "', '" + art[i].PrixAchat.ToString().Replace(',', '.') + "' , '" + art[i].colisage + "' , '" + art[i].QTEBooked.ToString().Replace(',', '.') + "', '" + art[i].QTEBookedDelta.ToString().Replace(',', '.') + "' , '" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "' , '" + art[i].GetisExtraFreshForDB() + "' , '" + EscapeSQLValue(art[i].PLU) + "'  ),";
+                sqlSource =  sqlSource + " (NULL, '" + art[i].ID + "', '" + IDMainPos + "', '" + TransformToSQLCompatible.RemoveWrongChar(art[i].Name) + "', '" + i + "', '" + art[i].StockMin.ToString().Replace(',', '.') + "', '" + art[i].Arrondis.ToString().Replace(',', '.') + "','1', '" + (art[i].Fournisseur+1).ToString() + "', '" + EscapeSQLValue(art[i].Ref) + "', '" + art[i].PrixAchat.ToString().Replace(',', '.') + "' , '" + art[i].colisage + "' , '" + art[i].QTEBooked.ToString().Replace(',', '.') + "', '" + art[i].QTEBookedDelta.ToString().Replace(',', '.') + "' , '" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "' , '" + art[i].GetisExtraFreshForDB() + "' , '" + EscapeSQLValue(art[i].PLU) + "'  ),";
             }
 
-            SQLQuery.FnExecInsertQuery(sqlSource.TrimEnd(',') + ";");
+            if (sqlSource.EndsWith(",")) SQLQuery.FnExecInsertQuery(sqlSource.TrimEnd(',') + ";");
 
             sqlSource = "";
             for (int i = 0; art[i] != null && i < MaxArt; i++)
             {
-                sqlSource = sqlSource + "UPDATE  `Article_cmd` SET  `Libelle` = '" + TransformToSQLCompatible.RemoveWrongChar(art[i].Name) + "' , `Ordre`='" + i + "', `StockMin`='" + art[i].StockMin + "', `Arrondis` ='" + art[i].Arrondis.ToString().Replace(',', '.') + "'  , `Active`='1' , `DLC`='" + art[i].DLC + "' , `IDFournisseur`='" + art[i].Fournisseur + "', `Reference`='" + EscapeSQLValue(art[i].Ref) + "' , `PrixAchat`='" + art[i].PrixAchat.ToString().Replace(',', '.') + "' , `Colisage`='" + art[i].colisage + "'  , `QTEBooked`='" + art[i].QTEBooked.ToString().Replace(',', '.') + "', `QTEBookedDelta`='" + art[i].QTEBookedDelta.ToString().Replace(',', '.') + "'  ,`IDStockCmdFourniseur` ='" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "'  ,`CurrentStock` ='" + art[i].GetCurrentStockForDBSQL() + "'   ,`CurrentOrder` ='" + art[i].GetCurrentOrderForDBSQL() + "'  , Proportion='" + art[i].Proportion + "', Som1='" + art[i].Som1 + "', Som2='" + art[i].Som2 + "', CmdPromo='" + art[i].CmdPromo.ToString().Replace(',', '.') + "' , `isExtraFresh`= '" + art[i].GetisExtraFreshForDB() + "' , `PLU`= '" + EscapeSQLValue(art[i].PLU) + "'     WHERE `Article_cmd`.`IDArticle` = '" + art[i].ID + "' AND  `Article_cmd`.`IDMainPos` = '" + IDMainPos + "'   ; ";
+                sqlSource = sqlSource + "UPDATE  `Article_cmd` SET  `Libelle` = '" + TransformToSQLCompatible.RemoveWrongChar(art[i].Name) + "' , `Ordre`='" + i + "', `StockMin`='" + art[i].StockMin.ToString().Replace(',', '.') + "', `Arrondis` ='" + art[i].Arrondis.ToString().Replace(',', '.') + "'  , `Active`='1' , `DLC`='" + art[i].DLC + "' , `IDFournisseur`='" + art[i].Fournisseur + "', `Reference`='" + EscapeSQLValue(art[i].Ref) + "' , `PrixAchat`='" + art[i].PrixAchat.ToString().Replace(',', '.') + "' , `Colisage`='" + art[i].colisage + "'  , `QTEBooked`='" + art[i].QTEBooked.ToString().Replace(',', '.') + "', `QTEBookedDelta`='" + art[i].QTEBookedDelta.ToString().Replace(',', '.') + "'  ,`IDStockCmdFourniseur` ='" + EscapeSQLValue(art[i].IDStockCmdFourniseur) + "'  ,`CurrentStock` ='" + art[i].GetCurrentStockForDBSQL() + "'   ,`CurrentOrder` ='" + art[i].GetCurrentOrderForDBSQL() + "'  , Proportion='" + art[i].Proportion + "', Som1='" + art[i].Som1 + "', Som2='" + art[i].Som2 + "', CmdPromo='" + art[i].CmdPromo.ToString().Replace(',', '.') + "' , `isExtraFresh`= '" + art[i].GetisExtraFreshForDB() + "' , `PLU`= '" + EscapeSQLValue(art[i].PLU) + "'     WHERE `Article_cmd`.`IDArticle` = '" + art[i].ID + "' AND  `Article_cmd`.`IDMainPos` = '" + IDMainPos + "'   ; ";
             }
             if (sqlSource != "")  SQLQuery.FnExecMultiUpdateQuery(sqlSource);
         }
@@ -439,6 +438,7 @@ namespace StockCommander
                 System.Net.HttpWebResponse res = (System.Net.HttpWebResponse)request.GetResponse();
                 System.IO.Stream sin = res.GetResponseStream();
                 string response = new System.IO.StreamReader(sin).ReadToEnd();
+                res.Close();
 
                 if (cpt < 10 && response.ToLower().Contains("lost connection"))
                 {

@@ -7,7 +7,8 @@ namespace StockCommander
     {
         public static  fournisseur[] GetFournisseurTableauFromDB()
         {
-            // The array has 50 fixed slots; more than 50 rows overflow it and throw.
+            // The array has 50 fixed slots, as many as the configuration shows; rows past the
+            // 50th are not read.
             fournisseur[] listFourn = new fournisseur[50];
                         
             //envoi les données au serveur
@@ -15,7 +16,7 @@ namespace StockCommander
             string ch = ";";
             int toparse = (outputStr.Length - outputStr.Replace(ch, "").Length) / ch.Length;
 
-            for (int i = 0; i < toparse; i++)
+            for (int i = 0; i < toparse && i < listFourn.Length; i++)
             {
                 int id = int.Parse( outputStr.Split(';')[i].Split('|')[0] );
                 listFourn[i] = new fournisseur();
@@ -38,6 +39,7 @@ namespace StockCommander
             for (int i = toparse; i < 50; i++)
             {
                 listFourn[i] = new fournisseur();
+                listFourn[i].DBID = -1; // pas encore dans la base
             }
             return listFourn;
            
@@ -93,17 +95,21 @@ namespace StockCommander
             if (settingMgr.isPRODandPOSSnackTesting())
                 return true;
             int indexDecalage = 0;
+            for (int i = 0; i < fourn.Length && fourn[i] != null; i++)
+                indexDecalage = Math.Max(indexDecalage, fourn[i].DBID + 1);
             //envoi les données au serveur
             string query = "INSERT IGNORE INTO `StockCmd_Fournisseurs` (`ID`, `NomFournisseur`, `Telephone`, `Fax`, `email`,`emailAddress2`,`emailAddress3`,`sendMailPromo`, `IDStockCommander`   ) VALUES ";
-            // The explicit ID is the array index; INSERT IGNORE skips rows whose key already
-            // exists, and the updates below then refresh those rows by IDStockCommander.
+            // A supplier read from the base keeps its ID, a new one (DBID -1) gets one above all
+            // of them; INSERT IGNORE skips rows whose key already exists, and the updates below
+            // then refresh those rows by IDStockCommander.
             for (int i = 0; i < NbrFourn && fourn[i] != null; i++)
             {
                 if (fourn[i].Name.Trim() != "")
-                    query += " ( " + (i + indexDecalage) + ", '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Name) + "' , '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Phone) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Fax) + "' , '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress2) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress3) + "' , '" + myBoolParser.Parse(fourn[i].sendMailPromo) + "' , '" + EscapeSql(fourn[i].GetIDStockCommander()) + "' ),";
+                    query += " ( " + (fourn[i].DBID >= 0 ? fourn[i].DBID : i + indexDecalage) + ", '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Name) + "' , '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Phone) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].Fax) + "' , '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress2) + "', '" + TransformToSQLCompatible.RemoveWrongChar(fourn[i].emailAddress3) + "' , '" + myBoolParser.Parse(fourn[i].sendMailPromo) + "' , '" + EscapeSql(fourn[i].GetIDStockCommander()) + "' ),";
             }
             //envoi les données au serveur
-            SQLQuery.FnExecInsertQuery(query.TrimEnd(',') + ";");
+            if (query.EndsWith(","))
+                SQLQuery.FnExecInsertQuery(query.TrimEnd(',') + ";");
 
             query = "";
             for (int i = 0; i < NbrFourn && fourn[i] != null; i++)

@@ -90,9 +90,22 @@ namespace StockCommander.Tests
         }
 
         [Fact]
+        public void ANewSupplierIsSavedWhateverTheStoredIDsAndRowsPast50AreLeft()
+        {
+            Demo.Sql("UPDATE StockCmd_Fournisseurs SET ID = ID + 1 ORDER BY ID DESC");
+            fournisseur[] fourn = FournisseurManager.GetFournisseurTableauFromDB();
+            fourn[4].Name = "Primeur Martin";
+            Assert.True(FournisseurManager.SendFournisseurToDB(fourn, 5));
+            Assert.Equal("Primeur Martin;", Demo.Sql("SELECT NomFournisseur FROM StockCmd_Fournisseurs WHERE ID > 4"));
+            Demo.Sql("INSERT INTO StockCmd_Fournisseurs (ID, NomFournisseur) SELECT seq, CONCAT('F', seq) FROM seq_100_to_150");
+            Assert.Equal("Brasserie Dupont", FournisseurManager.GetFournisseurTableauFromDB()[0].Name);
+        }
+
+        [Fact]
         public void BarcodesAreGivenToArticlesWithout()
         {
-            Assert.Equal("", ArticleManager.FnGenerateBarCode(0));
+            for (int i = 0; i < 3; i++)
+                Assert.Equal("", ArticleManager.FnGenerateBarCode(0));
             Assert.Equal("2000000000015;", Demo.Sql("SELECT CodeBarre FROM Article_cmd WHERE ID=1"));
         }
     }

@@ -94,8 +94,13 @@ namespace StockCommander.Tests
                 fourn.SelectedIndex = 2;
                 mw.FnLineEdited(fourn, EventArgs.Empty);
             });
-            Assert.Equal("2.75|10.00|FrigoServiceZZZZZZZZZZZZZ|0;", Demo.Sql("SELECT PrixAchat, StockMin, IDStockCmdFourniseur, Ordre FROM Article_cmd WHERE IDMainPos=0 AND IDArticle=1"));
             Assert.Equal("10", Cell(mw, 0, 14).Text);
+            Ui.Run(() =>
+            {
+                Cell(mw, 0, 14).Text = "2,5";
+                mw.FnLineEdited(Cell(mw, 0, 14), EventArgs.Empty);
+            });
+            Assert.Equal("2.75|2.50|FrigoServiceZZZZZZZZZZZZZ|0;", Demo.Sql("SELECT PrixAchat, StockMin, IDStockCmdFourniseur, Ordre FROM Article_cmd WHERE IDMainPos=0 AND IDArticle=1"));
 
             Ui.Run(() => mw.SCListing.Panel2.Controls.OfType<Button>().First(b => (int)b.Tag == 0 && b.Name == "17").PerformClick());
             Assert.Equal("1;0;", Demo.Sql("SELECT Ordre FROM Article_cmd WHERE IDMainPos=0 AND IDArticle<3 ORDER BY IDArticle"));
