@@ -64,8 +64,7 @@ namespace StockCommander
         {
             if (e.KeyChar == (char)13)
             {
-                this.TXTBPrct.Text = this.frmParent.FnConvCommaPoint(this.TXTBPrct.Text);
-                this.TXTBPrct2.Text = (100.0f - float.Parse(this.TXTBPrct.Text)).ToString();
+                this.CheckKeys(sender, System.EventArgs.Empty);
             }
         }
 
@@ -188,23 +187,23 @@ namespace StockCommander
         /// <summary>
         /// Fns the validate.
         /// </summary>
-        private void FnValidate()
+        private bool FnValidate()
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             int num = 0;
             string text = string.Empty;
             this.TXTBPrct.Text = this.frmParent.FnConvCommaPoint(this.TXTBPrct.Text);
-            float num2 = float.Parse(this.TXTBPrct.Text);
-            if (num2 > 100.0f || num2 < 0.0f)
+            float num2;
+            if (!float.TryParse(this.TXTBPrct.Text, out num2) || num2 > 100.0f || num2 < 0.0f)
             {
                 num = 1;
-                text = "Valeur du pourcentage incorrect : " + num2;
+                text = "Valeur du pourcentage incorrect : " + this.TXTBPrct.Text;
             }
             if (num != 0)
             {
                 this.Cursor = System.Windows.Forms.Cursors.Arrow;
                 System.Windows.Forms.MessageBox.Show(text);
-                return;
+                return false;
             }
             this.frmParent.SCListing.Panel2.AutoScrollPosition = new System.Drawing.Point(0, 0);
             this.frmParent.SCListing.Panel1.AutoScrollPosition = new System.Drawing.Point(0, 0);
@@ -457,6 +456,7 @@ namespace StockCommander
             frmParent.RefreshCBPrix();
             this.Cursor = System.Windows.Forms.Cursors.Arrow;
             this.Close();
+            return true;
         }
 
         /// <summary>
@@ -641,8 +641,8 @@ namespace StockCommander
             CBOXCmd2.Items.Add("Vendredi");
             CBOXCmd2.Items.Add("Samedi");
             CBOXCmd2.Items.Add("Dimanche");
-            this.CBOXCmd1.SelectedIndex = 0;
-            this.CBOXCmd2.SelectedIndex = 0;
+            this.CBOXCmd1.SelectedIndex = this.frmParent.CmdDay1;
+            this.CBOXCmd2.SelectedIndex = this.frmParent.CmdDay2;
             this.CKBPrintFourn.Checked = frmParent.PrintFournByFourn;
             for(int i=0;i< frmParent.nbrActivePlaces;i++)
             {
@@ -739,8 +739,8 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void TSBClose_Click(object sender, EventArgs e)
         {
-            FnValidate();
-            this.Close();
+            if (FnValidate())
+                this.Close();
         }
 
         /// <summary>

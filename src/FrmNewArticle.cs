@@ -146,9 +146,7 @@ namespace StockCommander
                 // The supplier is stored as the combo index. This works because the combo is
                 // filled from fourn[0..NbrFournUse-1] in that same order, so index i is fourn[i].
                 frmParent.art[frmParent.NbrArt].Fournisseur = CBoxFourn.SelectedIndex;
-                // The string has a comma as its decimal mark. float.Parse reads it using the
-                // current culture, so the stored value depends on the machine's number format.
-                frmParent.art[frmParent.NbrArt].Arrondis = float.Parse("0,3");
+                frmParent.art[frmParent.NbrArt].Arrondis = 0.3f;
                 frmParent.art[frmParent.NbrArt].Ref = TXTBRef.Text;
                 frmParent.art[frmParent.NbrArt].PLU = TBPLU.Text;
                 // This relies on Fournisseur having just been set on the line above.
@@ -172,11 +170,11 @@ namespace StockCommander
                 TXTBName.Text = string.Empty;
                 TXTBRef.Text = "";
                 TBPLU.Text = "";
-                // The three combos go back to their first item. The proportion combo goes to index
-                // 0 even when the load handler had locked it at index 1.
+                // The three combos go back to their first item, but for the proportion combo that
+                // the load handler locked at index 1.
                 CboxStockMin.SelectedIndex = 0;
                 CBoxFourn.SelectedIndex = 0;
-                CBOXProp.SelectedIndex = 0;
+                if (CBOXProp.Enabled) CBOXProp.SelectedIndex = 0;
                 TXTBName.Focus();
                 return frmParent.art[ArtToCreate];
             }
@@ -204,14 +202,13 @@ namespace StockCommander
         }
 
         /// <summary>
-        /// KeyChar 13 is Enter. This path adds the article to the parent list only. It never calls
-        /// the database save that BTOK_Click makes.
+        /// KeyChar 13 is Enter. It adds and saves the article as the OK button does.
         /// </summary>
         void CheckKeys(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
-                FnValidateNewArticle();
+                BTOK_Click(sender, e);
             }
         }
 
@@ -488,10 +485,10 @@ namespace StockCommander
                     {
                         if (frmParent.art[i].Fournisseur == nbrFourn)
                         {
-                            // While ncount <= NbrmnbHalf, articles fill the first column in list
+                            // While ncount < NbrmnbHalf, articles fill the first column in list
                             // order, and the rest go to the second column. Rows are then printed
                             // by index from both arrays side by side.
-                            if (ncount <= NbrmnbHalf)
+                            if (ncount < NbrmnbHalf)
                             {
                                 ArtNameByFourn[ncount] = frmParent.art[i].Name;
                                 ArtByFourn[ncount] = frmParent.art[i];
@@ -507,16 +504,16 @@ namespace StockCommander
                         }
                     }
 
-                    // Rows stop at the first empty left-hand slot. A right-hand entry prints only
+                    // Rows stop after the last left-hand article. A right-hand entry prints only
                     // beside a left-hand one.
                     for (int i = 0; i < NbrArtTotal; i++)
                     {
-                        if (ArtNameByFourn[i] != string.Empty)
+                        if (i < ncount)
                         {
                             TxtToPrintFournByFourn[nbrFourn] += "\r\n" + ArtNameByFourn[i].PadRight(35,' ');
                             TxtToPrintFournByFourn[nbrFourn] += "[" + (ArtByFourn[i].GetCurrentStock()).ToString().PadRight(4) + "]";
                             TxtToPrintFournByFourn[nbrFourn] += "[" + (ArtByFourn[i].StockMin).ToString().PadRight(4) + "]";
-                            if (ArtNameByFournSecondCol[i] != string.Empty)
+                            if (i < ncountSecondCol)
                             {
                                 TxtToPrintFournByFourn[nbrFourn] += " | ";
                                 TxtToPrintFournByFourn[nbrFourn] += ArtNameByFournSecondCol[i].PadRight(35,' ');
@@ -532,6 +529,7 @@ namespace StockCommander
             // decides what to print.
             FrmPrintListing frmPrintListing = new FrmPrintListing(this.frmParent, TxtToPrintHeader, TxtToPrint, TxtToPrintFournByFourn, NbrArtPrint, TxtToPrintHeaderByFourn, TxtToPrintFooter);
             frmPrintListing.ShowDialog();
+            frmPrintListing.Dispose();
         }
 
 		/// <summary>
@@ -625,8 +623,8 @@ namespace StockCommander
 
 				string[] ArtNameByFourn = new string[999];
 				string[] ArtNameByFournSecondCol = new string[999];
-				// Empty strings mark unused slots. The printing loop below stops adding rows at
-				// the first empty left-hand slot.
+				// Empty strings mark unused slots. The printing loop below stops adding rows
+				// after the last left-hand article.
 				for(int j = 0; j < 999; j++){
 					ArtNameByFourn[j] = string.Empty;
 					ArtNameByFournSecondCol[j] = string.Empty;	
@@ -658,9 +656,9 @@ namespace StockCommander
 					int ncountSecondCol = 0;
 					for (int i = 0; i < frmParent.NbrArt; i++) {
 						if(frmParent.art[i].Fournisseur == nbrFourn){
-							// While ncount <= NbrmnbHalf, articles go to the first column in list
+							// While ncount < NbrmnbHalf, articles go to the first column in list
 							// order, and the rest go to the second column.
-							if (ncount <= NbrmnbHalf) {
+							if (ncount < NbrmnbHalf) {
 								ArtNameByFourn[ncount] = frmParent.art[i].Name;
 								ncount++;
 
@@ -672,10 +670,10 @@ namespace StockCommander
 					}
 
 					for(int i = 0; i < NbrArtTotal;i++){
-						if(ArtNameByFourn[i] != string.Empty){
+						if(i < ncount){
 							TxtToPrintFournByFourn[nbrFourn] += "\r\n" + ArtNameByFourn[i].PadRight(35,' ');
 							TxtToPrintFournByFourn[nbrFourn] += "[    ]";
-							if(ArtNameByFournSecondCol[i] != string.Empty){
+							if(i < ncountSecondCol){
 								TxtToPrintFournByFourn[nbrFourn] += " | ";
 								TxtToPrintFournByFourn[nbrFourn] += ArtNameByFournSecondCol[i].PadRight(35,' ');
 								TxtToPrintFournByFourn[nbrFourn] += "[    ]";
@@ -687,6 +685,7 @@ namespace StockCommander
 			}
 			FrmPrintListing frmPrintListing = new FrmPrintListing(this.frmParent, TxtToPrintHeader, TxtToPrint, TxtToPrintFournByFourn, NbrArtPrint, TxtToPrintHeaderByFourn, TxtToPrintFooter);
 			frmPrintListing.ShowDialog ();
+			frmPrintListing.Dispose();
 		}
 
         /// <summary>
@@ -770,6 +769,7 @@ namespace StockCommander
 
             FrmPrintListing frmPrintListing = new FrmPrintListing(this.frmParent, TxtToPrintHeader, TxtToPrint, TxtToPrintFooter, fournList, currentPosName);
             frmPrintListing.ShowDialog();
+            frmPrintListing.Dispose();
         }
 
         /// <summary>
@@ -838,6 +838,7 @@ namespace StockCommander
 
             FrmPrintListing frmPrintListing = new FrmPrintListing(this.frmParent, TxtToPrintHeader, TxtToPrint, TxtToPrintFooter);
             frmPrintListing.ShowDialog();
+            frmPrintListing.Dispose();
         }
 
         /// <summary>
@@ -914,6 +915,7 @@ namespace StockCommander
 
             FrmPrintListing frmPrintListing = new FrmPrintListing(this.frmParent, TxtToPrintHeader, TxtToPrint, TxtToPrintFooter, fournList, currentPosName, "stock");
             frmPrintListing.ShowDialog();
+            frmPrintListing.Dispose();
         }
 
         void BTListingCurrentPOS_Click(object sender, EventArgs e)

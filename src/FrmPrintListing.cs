@@ -26,6 +26,7 @@ namespace StockCommander
         private string XlsOutputFile;
         private bool directPrint;
         private bool isBasedOnList = false;
+        private bool isWithStock = false;
         private int NbrLinesInXLS;
         private string POSName = "";
         private List<fournisseur> listFournisseurs = new List<fournisseur>();
@@ -101,6 +102,7 @@ namespace StockCommander
             // The same ordering applies as in the list constructor: the checkboxes do not exist
             // yet, so all suppliers are included.
             this.TxtToPrint = GenerateTxtToPrintBasedOnListWithStock(listFournisseurs, POSName, true);
+            isWithStock = true;
 
             this.HeaderPlace = HeaderPlace;
             this.listFournisseurs = listFournisseurs;
@@ -337,7 +339,7 @@ namespace StockCommander
         /// <summary>
         /// This draws one page. In one-page mode every line of the textbox goes on the same page
         /// and the font shrinks with the line count. For example, 80 lines gives 8 pt and 130 lines
-        /// gives 6 pt. At 140 lines or more the size stays at 10. In paged mode (neither box
+        /// gives 6 pt. At 140 lines or more it is 5 pt. In paged mode (neither box
         /// checked) it draws 60 lines per page and a "Page x / n" footer.
         /// </summary>
         private void myPrintDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -367,6 +369,10 @@ namespace StockCommander
                 {
                     FontSize = 6;
                 }
+                else
+                {
+                    FontSize = 5;
+                }
             }
             float FontSizeHeader = 11;
             Font usedFont = new Font("Courier New", FontSize, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -389,6 +395,7 @@ namespace StockCommander
             for (int i = 0; i < tmp; i++)
             {
                 line = myReader.ReadLine();
+                usedFont.Dispose();
                 // PrintedLines counts across pages, so only the first three lines of the whole
                 // document are drawn bold, with the second one in the larger header size.
                 if (i < 3 && PrintedLines < 3)
@@ -426,6 +433,7 @@ namespace StockCommander
                 }
                 PrintedLines++;
             }
+            usedFont.Dispose();
             if (!CKB1Page.Checked && !CKSortFourn.Checked)
             {
 
@@ -434,6 +442,7 @@ namespace StockCommander
                 // The footer is placed five line heights below the 60th line.
                 linesPerPage = topMargin + 1 + usedFont.GetHeight(e.Graphics) * (60 + 5);
                 g.DrawString("                                       Page " + CurrentPage + " / " + nbrPages, usedFont, brush, leftMargin, linesPerPage, new StringFormat());
+                usedFont.Dispose();
                 // More pages are requested while lines remain. CurrentPage advances only here, so
                 // the footer numbering starts from 1 just once per form.
                 if (PrintedLines < lineNbr)
@@ -513,9 +522,9 @@ namespace StockCommander
         }
         private void FrmPrintListing_CheckStateChanged(object sender, EventArgs e)
         {
-            // The rebuild always uses the variant without stock columns, and Header is prefixed
+            // The rebuild uses the variant the form was opened with, and Header is prefixed
             // again because TxtToPrint holds only article lines.
-            TxtToPrint = GenerateTxtToPrintBasedOnList(listFournisseurs, POSName, true);
+            TxtToPrint = isWithStock ? GenerateTxtToPrintBasedOnListWithStock(listFournisseurs, POSName, true) : GenerateTxtToPrintBasedOnList(listFournisseurs, POSName, true);
             TXTBtoPrint.Text = Header + TxtToPrint;
         }
 
@@ -752,13 +761,14 @@ namespace StockCommander
         }
 
         /// <summary>
-        /// The export mirrors the print branches. The second argument of FnGenerateXLS is 99 for a
+        /// The export mirrors the print branches; unsorted, on one page or not, the whole listing
+        /// is one sheet. The second argument of FnGenerateXLS is 99 for a
         /// whole-listing sheet and a supplier index for a per-supplier sheet. The current textbox
         /// text is saved and restored around each export.
         /// </summary>
         private void FnTempTxtBoxXLS(bool sendPerMail, bool toPDF)
         {
-            if (CKB1Page.Checked && !CKSortFourn.Checked)
+            if (!CKSortFourn.Checked)
             {
                 myReader = new StringReader(TXTBtoPrint.Text);
                 string tmpStr = TXTBtoPrint.Text;
@@ -822,7 +832,7 @@ namespace StockCommander
                             TXTBtoPrint.Text += Header;
                             List<fournisseur> tmpFournsList = new List<fournisseur>();
                             tmpFournsList.Add(listFournisseurs.ElementAt(i));
-                            TXTBtoPrint.Text += GenerateTxtToPrintBasedOnList(tmpFournsList, POSName, false);
+                            TXTBtoPrint.Text += isWithStock ? GenerateTxtToPrintBasedOnListWithStock(tmpFournsList, POSName, false) : GenerateTxtToPrintBasedOnList(tmpFournsList, POSName, false);
                             FnGenerateXLS(TXTBtoPrint.Text, i, sendPerMail, toPDF);
                         }
                         i++;

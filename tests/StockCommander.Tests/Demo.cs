@@ -157,6 +157,12 @@ namespace StockCommander.Tests
             }
         }
 
+        /// <summary>Presses Enter in a field, as the keyboard would.</summary>
+        public static void Enter(Control c)
+        {
+            typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { new KeyPressEventArgs('\r') });
+        }
+
         public static readonly Action<Form> Yes = Click("Oui", "Yes");
         public static readonly Action<Form> Ok = Click("OK");
 

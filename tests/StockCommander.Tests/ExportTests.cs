@@ -68,11 +68,13 @@ namespace StockCommander.Tests
         {
             MainWindow mw = Ui.Start();
             string[] buttons = { "Listing Articles pour prise de stock", "Listing Articles avec stock", "Listing Articles avec Ref et Prix - POS ouvert", "Listing Articles avec Ref et Prix et Stock - POS ouvert" };
+            string withStock = null;
             foreach (string listing in buttons)
             {
                 Ui.Run(() => mw.TSMIArticles.PerformClick(), f => Ui.Click(listing)(f), l =>
                 {
-                    Ui.Find<FlowLayoutPanel>(l, "FLPFourn").Controls.OfType<CheckBox>().First(c => c.Text == "Frigo Service").Checked = false;
+                    Ui.Find<FlowLayoutPanel>(l, "FLPFourn").Controls.OfType<CheckBox>().First(c => c.Text == "Frigo Service").CheckState = CheckState.Unchecked;
+                    withStock = Ui.Find<TextBox>(l, "TXTBtoPrint").Text;
                     Ui.Find<CheckBox>(l, "CKSortFourn").Checked = true;
                     Ui.Click("PDF")(l);
                     l.Close();
@@ -81,6 +83,19 @@ namespace StockCommander.Tests
             Assert.Equal(2 + 2 * 3, Demo.Files("pdf", "*.pdf").Length);
             Assert.DoesNotContain(Demo.Files("xls", "*.xls"), x => File.ReadAllText(x).Contains("Glace vanille"));
             Assert.Contains(Demo.Files("xls", "*.xls"), x => File.ReadAllText(x).Contains("Sel fin"));
+            // the stock columns stay after a supplier is unticked, on screen and in the sheets
+            Assert.DoesNotContain("Glace vanille", withStock);
+            Assert.Contains(withStock.Split('\n'), line => line.Contains("Sel fin") && line.Split('|').Length == 7);
+            Assert.Contains(Demo.Files("xls", "*.xls"), x => File.ReadAllText(x).Contains("Sel fin") && File.ReadAllLines(x).Any(line => line.Split('\t').Length == 7));
+
+            Ui.Run(() => mw.TSMIArticles.PerformClick(), f => Ui.Click(buttons[0])(f), l =>
+            {
+                Ui.Find<CheckBox>(l, "CKB1Page").Checked = false;
+                Ui.Find<CheckBox>(l, "CKSortFourn").Checked = false;
+                Ui.Click("PDF")(l);
+                l.Close();
+            });
+            Assert.Equal(2 + 2 * 3 + 1, Demo.Files("pdf", "*.pdf").Length);
             Ui.Close(mw);
         }
 

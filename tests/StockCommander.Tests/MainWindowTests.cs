@@ -138,6 +138,7 @@ namespace StockCommander.Tests
         public void AnAddedArticleIsListedAndSavedForEveryTickedPos()
         {
             MainWindow mw = Ui.Start();
+            mw.CmdDay2 = 0;
             Ui.Run(() => mw.TSMIArticles.PerformClick(), f =>
             {
                 Ui.Find<TextBox>(f, "TXTBName").Text = "Eau plate";
@@ -145,24 +146,44 @@ namespace StockCommander.Tests
                 f.Controls.Find("FLPPos", true)[0].Controls.OfType<CheckBox>().ElementAt(1).Checked = true;
                 Ui.Click("Ajouter")(f);
                 Assert.Equal(11, mw.NbrArt);
+                Ui.Find<TextBox>(f, "TXTBName").Text = "Eau pétillante";
+                Ui.Find<TextBox>(f, "TXTBRef").Text = "R012";
+                Ui.Enter(Ui.Find<TextBox>(f, "TXTBName"));
+                // no second order day: the proportion stays locked at 100% - 0%
+                Assert.Equal(1, mw.art[11].Proportion);
                 Ui.Click("Fermer")(f);
             });
-            Assert.Equal(11, mw.NbrArt);
+            Assert.Equal(12, mw.NbrArt);
             Assert.Equal("0|1000011;1|11;", Demo.Sql("SELECT IDMainPos, IDArticle FROM Article_cmd WHERE Reference='R011' ORDER BY IDMainPos"));
+            Assert.Equal("0|1000012;1|12;", Demo.Sql("SELECT IDMainPos, IDArticle FROM Article_cmd WHERE Reference='R012' ORDER BY IDMainPos"));
             Ui.Close(mw);
         }
 
         [Fact]
         public void ConfigurationAsksItsPasswordAndSavesTheOptions()
         {
+            File.Delete(@"data/cfg/config.dat");
             MainWindow mw = Ui.Start();
+            mw.CmdDay1 = 2;
+            mw.CmdDay2 = 3;
+            bool openAfterWrongPct = false;
             Ui.Run(() => mw.TSMIConfig.PerformClick(), Ui.Password("config"), f =>
             {
+                TextBox prct = Ui.Find<TextBox>(f, "TXTBPrct");
+                prct.Text = "abc";
+                Ui.Enter(prct);
+                Ui.Click("Valider", "OK")(f);
+                f.Controls.OfType<ToolStrip>().First().Items["TSBClose"].PerformClick();
+                openAfterWrongPct = f.Visible;
                 Ui.Find<CheckBox>(f, "CKBMask").Checked = false;
                 Ui.Find<CheckBox>(f, "CKBPrintFourn").Checked = true;
-                Ui.Find<TextBox>(f, "TXTBPrct").Text = "70";
+                prct.Text = "70";
                 Ui.Click("Valider", "OK")(f);
-            });
+            }, Ui.Ok, Ui.Ok, Ui.Ok);
+            Assert.Equal(new[] { "La valeur abc est incorrecte", "Valeur du pourcentage incorrect : abc", "Valeur du pourcentage incorrect : abc" }, Ui.Messages);
+            Assert.True(openAfterWrongPct);
+            Assert.Equal(2, mw.CmdDay1);
+            Assert.Equal(3, mw.CmdDay2);
             Assert.Equal(0, mw.PWDCFG);
             Assert.Equal(2, mw.OptionHideShow);
             Assert.False(mw.SCListing.Panel2.Controls[0].Visible);
@@ -182,6 +203,7 @@ namespace StockCommander.Tests
             Assert.Equal(0f, mw.art[0].Stock[1]);
             Assert.Equal("0;", Demo.Sql("SELECT COUNT(*) FROM Article_cmd_Archive, Article_cmd WHERE Article_cmd.ID=Article_cmd_Archive.IDArticle AND Article_cmd.IDMainPos=0 AND Article_cmd.IDArticle=1"));
             Ui.Close(mw);
+            File.Delete(@"data/cfg/config.dat");
         }
 
         [Fact]
