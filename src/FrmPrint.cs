@@ -420,7 +420,8 @@ namespace StockCommander
         /// <summary>
         /// Reads "data\listCommandes.dat" relative to the current directory. Each line is
         /// "index;yyyy-MM-dd;quantity;text;amount". Only lines whose first field equals
-        /// currentPlace are kept. A malformed field throws out of int.Parse or double.Parse.
+        /// currentPlace are kept. A malformed field throws out of int.Parse or double.Parse, after
+        /// the file is closed.
         /// </summary>
         private void LoadCommandHistory()
         {
@@ -428,24 +429,26 @@ namespace StockCommander
             listCommandesHistory.Clear();
             if ((new FileInfo(filepath)).Exists)
             {
-                FileStream fs = new FileStream(filepath, System.IO.FileMode.Open);
-                StreamReader streamRead = new StreamReader(fs, Encoding.Default);
-                string ligne = streamRead.ReadLine();
-                while (ligne != null)
+                using (FileStream fs = new FileStream(filepath, System.IO.FileMode.Open))
+                using (StreamReader streamRead = new StreamReader(fs, Encoding.Default))
                 {
-                    String[] t = ligne.Split(';');
-                    int fournisseurIndice = int.Parse(t[0]);
-                    if (fournisseurIndice == this.currentPlace)
+                    string ligne = streamRead.ReadLine();
+                    while (ligne != null)
                     {
-                        DateTime date = new DateTime(int.Parse(t[1].Split('-')[0]), int.Parse(t[1].Split('-')[1]), int.Parse(t[1].Split('-')[2]));
-                        double montant = double.Parse(t[4]);
-                        int quantite = int.Parse(t[2]);
-                        listCommandesHistory.Add(new Commande(t[3], quantite, montant, date, fournisseurIndice));
+                        String[] t = ligne.Split(';');
+                        int fournisseurIndice = int.Parse(t[0]);
+                        if (fournisseurIndice == this.currentPlace)
+                        {
+                            DateTime date = new DateTime(int.Parse(t[1].Split('-')[0]), int.Parse(t[1].Split('-')[1]), int.Parse(t[1].Split('-')[2]));
+                            double montant = double.Parse(t[4]);
+                            int quantite = int.Parse(t[2]);
+                            listCommandesHistory.Add(new Commande(t[3], quantite, montant, date, fournisseurIndice));
+                        }
+                        ligne = streamRead.ReadLine();
                     }
-                    ligne = streamRead.ReadLine();
+                    streamRead.Close();
+                    fs.Close();
                 }
-                streamRead.Close();
-                fs.Close();
             }
         }
         private string FnPrintMontantHistoryForCommandes()
@@ -590,7 +593,7 @@ namespace StockCommander
                 }
                 // Writes whatever remains after the last note as the final file.
                 if (newContent.Length > 0
-                    && newContent.ToString() != "CODE ARTICLE; LIBELLE; QTE")
+                    && newContent.ToString().TrimEnd() != "CODE ARTICLE; LIBELLE; QTE")
                 {
                     csvFileName = StockCmdCodeClient + "_" + refCmdGeneric + DateTime.Now.ToString("_yyyyMMddHHmmss") + "_" + nbrCSVGenerated + fouIndex.ToString() + ".csv";
                     csvFileName = Path.Combine(Application.StartupPath, "data\\csv\\", csvFileName);

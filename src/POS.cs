@@ -31,7 +31,8 @@ namespace StockCommander
             {
                 FileInfo fi1 = new FileInfo(dataFile);
                
-                    StreamWriter sw1 = new StreamWriter(dataFile, false, Encoding.Default);
+                    using (StreamWriter sw1 = new StreamWriter(dataFile, false, Encoding.Default))
+                    {
 
                     sw1.WriteLine("NBRART;" + listArticles.Count);
 
@@ -46,6 +47,7 @@ namespace StockCommander
                     sw1.WriteLine("Record detail : id;name;stockmin;currentstock;stock-1;stock-2;stock-3;stock-4;currentcmd;cmd-1;cmd-2;cmd-3;cmd-4;proportion;som1;som2;fournisseur;arrondis;Reference;DLC;CmdPromo;PrixAchat");
 
                     sw1.Close();
+                    }
             }
             catch (Exception ex)
             {

@@ -195,8 +195,7 @@ namespace StockCommander
 
                 //obtient les notifications et les renvoi
                 mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnSuccess | DeliveryNotificationOptions.OnFailure | DeliveryNotificationOptions.Delay;
-                // The read-receipt header is given the sender display name, not the address.
-                mail.Headers.Add("Disposition-Notification-To", From);
+                mail.Headers.Add("Disposition-Notification-To", AddressEmail);
                 mail.Subject = Subject;
                 mail.Body = Body;
                 //ajoute le fichier PDF en attachement
@@ -240,6 +239,10 @@ namespace StockCommander
                 Console.WriteLine("Erreur durant l'envoi d'email:\r\n" + ex);
                 return "Email non envoyé:" + mail.To.ToString() + ": " + ex;
             }
+            finally
+            {
+                mail.Dispose(); // ferme aussi les fichiers joints
+            }
         }
         public static string SendEmail(string ToAddressMail, string Subject, string Body, int POS, string carbonCopyContainer, string PDFPath, string addressEmailPOS, List<string> _list_csvPath, email MyEmail)
         {
@@ -262,7 +265,7 @@ namespace StockCommander
 
                 //obtient les notifications et les renvoi
                 mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnSuccess | DeliveryNotificationOptions.OnFailure | DeliveryNotificationOptions.Delay;
-                mail.Headers.Add("Disposition-Notification-To", From);
+                mail.Headers.Add("Disposition-Notification-To", AddressEmail);
                 mail.Subject = Subject;
                 mail.Body = Body;
                 //ajoute le fichier PDF en attachement
@@ -304,6 +307,10 @@ namespace StockCommander
             {
                 Console.WriteLine("Erreur durant l'envoi d'email:\r\n" + ex);
                 return "Email non envoyé:" + mail.To.ToString() + ": " + ex;
+            }
+            finally
+            {
+                mail.Dispose(); // ferme aussi les fichiers joints
             }
         }
 
