@@ -241,7 +241,8 @@ namespace StockCommander
             }
             finally
             {
-                mail.Dispose(); // ferme aussi les fichiers joints
+                mail.Attachments.Dispose(); // ferme les fichiers joints
+                mail.Dispose();
             }
         }
         public static string SendEmail(string ToAddressMail, string Subject, string Body, int POS, string carbonCopyContainer, string PDFPath, string addressEmailPOS, List<string> _list_csvPath, email MyEmail)
@@ -310,7 +311,8 @@ namespace StockCommander
             }
             finally
             {
-                mail.Dispose(); // ferme aussi les fichiers joints
+                mail.Attachments.Dispose(); // ferme les fichiers joints
+                mail.Dispose();
             }
         }
 
