@@ -84,6 +84,8 @@ namespace StockCommander.Tests
             fournisseur[] fourn = FournisseurManager.GetFournisseurTableauFromDB();
             Assert.Equal(2, FournisseurManager.GetIndexForDBID(fourn, 2));
             Assert.Equal(-1, FournisseurManager.GetIndexForDBID(fourn, 42));
+            Assert.Equal(2, FournisseurManager.GetIndexForLongDBID(fourn, "FrigoServiceZZZZZZZZZZZZZ"));
+            Assert.Equal(-1, FournisseurManager.GetIndexForLongDBID(fourn, "Inconnu"));
             Assert.Equal("2", FournisseurManager.GetDBIDForFournisseurLongID("FrigoServiceZZZZZZZZZZZZZ"));
             Assert.Equal("Frigo Service", FournisseurManager.GetFournNameForLongID(fourn, "FrigoServiceZZZZZZZZZZZZZ"));
             Assert.Equal("Inconnu", FournisseurManager.GetFournNameForLongID(fourn, "Inconnu"));
