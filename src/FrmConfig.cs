@@ -62,7 +62,7 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.Windows.Forms.KeyPressEventArgs"/> instance containing the event data.</param>
         private void CheckKeys(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 this.CheckKeys(sender, System.EventArgs.Empty);
             }
@@ -93,35 +93,35 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void BTChangePwd_Click(object sender, System.EventArgs e)
         {
-            int num = 0;
-            string text = "";
+            int ErrCode = 0;
+            string ErrMsg = "";
             if (this.frmParent.EncrypterMD5(this.TXTBOldPwd.Text) == this.frmParent.password)
             {
                 if (this.TXTBNewPwd.Text.Length < 4)
                 {
-                    num = 1;
-                    text = "Mot de passe trop court : moins de 4 charactères";
+                    ErrCode = 1;
+                    ErrMsg = "Mot de passe trop court : moins de 4 charactères";
                 }
                 else
                 {
                     for (int i = 0; i < this.TXTBNewPwd.Text.Length; i++)
                     {
-                        if (this.TXTBNewPwd.Text.Substring(i, 1) == " " && num == 0)
+                        if (this.TXTBNewPwd.Text.Substring(i, 1) == " " && ErrCode == 0)
                         {
-                            num = 2;
-                            text = "Il y a un blanc dans le mot de passe";
+                            ErrCode = 2;
+                            ErrMsg = "Il y a un blanc dans le mot de passe";
                         }
                     }
                 }
             }
             else
             {
-                num = 3;
-                text = "Ancien mot de passe incorrect";
+                ErrCode = 3;
+                ErrMsg = "Ancien mot de passe incorrect";
             }
-            if (num != 0)
+            if (ErrCode != 0)
             {
-                System.Windows.Forms.MessageBox.Show(text, "Attention", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(ErrMsg, "Attention", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return;
             }
             this.frmParent.EncrypterMD5(this.TXTBNewPwd.Text);
@@ -137,35 +137,35 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void BTChangePwdCfg_Click(object sender, System.EventArgs e)
         {
-            int num = 0;
-            string text = "";
+            int ErrCode = 0;
+            string ErrMsg = "";
             if (this.frmParent.EncrypterMD5(this.TXTBOldPwdCfg.Text) == this.frmParent.passwordcfg)
             {
                 if (this.TXTBNewPwdCfg.Text.Length < 4)
                 {
-                    num = 1;
-                    text = "Mot de passe trop court : moins de 4 charactères";
+                    ErrCode = 1;
+                    ErrMsg = "Mot de passe trop court : moins de 4 charactères";
                 }
                 else
                 {
                     for (int i = 0; i < this.TXTBNewPwdCfg.Text.Length; i++)
                     {
-                        if (this.TXTBNewPwdCfg.Text.Substring(i, 1) == " " && num == 0)
+                        if (this.TXTBNewPwdCfg.Text.Substring(i, 1) == " " && ErrCode == 0)
                         {
-                            num = 2;
-                            text = "Il y a un blanc dans le mot de passe";
+                            ErrCode = 2;
+                            ErrMsg = "Il y a un blanc dans le mot de passe";
                         }
                     }
                 }
             }
             else
             {
-                num = 3;
-                text = "Ancien mot de passe incorrect";
+                ErrCode = 3;
+                ErrMsg = "Ancien mot de passe incorrect";
             }
-            if (num != 0)
+            if (ErrCode != 0)
             {
-                System.Windows.Forms.MessageBox.Show(text, "Attention", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                System.Windows.Forms.MessageBox.Show(ErrMsg, "Attention", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return;
             }
             this.frmParent.EncrypterMD5(this.TXTBNewPwdCfg.Text);
@@ -190,26 +190,26 @@ namespace StockCommander
         private bool FnValidate()
         {
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-            int num = 0;
-            string text = string.Empty;
+            int ErrCode = 0;
+            string ErrMsg = string.Empty;
             this.TXTBPrct.Text = this.frmParent.FnConvCommaPoint(this.TXTBPrct.Text);
-            float num2;
-            if (!float.TryParse(this.TXTBPrct.Text, out num2) || num2 > 100.0f || num2 < 0.0f)
+            float pct;
+            if (!float.TryParse(this.TXTBPrct.Text, out pct) || pct > 100.0f || pct < 0.0f)
             {
-                num = 1;
-                text = "Valeur du pourcentage incorrect : " + this.TXTBPrct.Text;
+                ErrCode = 1;
+                ErrMsg = "Valeur du pourcentage incorrect : " + this.TXTBPrct.Text;
             }
-            if (num != 0)
+            if (ErrCode != 0)
             {
                 this.Cursor = System.Windows.Forms.Cursors.Arrow;
-                System.Windows.Forms.MessageBox.Show(text);
+                System.Windows.Forms.MessageBox.Show(ErrMsg);
                 return false;
             }
             this.frmParent.SCListing.Panel2.AutoScrollPosition = new System.Drawing.Point(0, 0);
             this.frmParent.SCListing.Panel1.AutoScrollPosition = new System.Drawing.Point(0, 0);
             int oldOptionHideShow = 0;
             int oldOptionHideShowProp = 0;
-            int OldOptionHideShowFourn = 0;
+            int oldOptionHideShowFourn = 0;
             int oldOptionHideShowArr = 0;
             int oldOptionHideShowSTMin = 0;
             int oldOptionHideShowReport = 0;
@@ -246,7 +246,7 @@ namespace StockCommander
                 this.frmParent.OptionHideShowProp = 2;
                 optionHideShowProp = 2;
             }
-            OldOptionHideShowFourn = this.frmParent.OptionHideShowFourn;
+            oldOptionHideShowFourn = this.frmParent.OptionHideShowFourn;
             if (this.CKBFourn.Checked)
             {
                 this.frmParent.OptionHideShowFourn = 1;
@@ -360,7 +360,7 @@ namespace StockCommander
                 frmParent.entr[i].dayLivraison[1] = CBEntreprise[i,lineCmdDay2].SelectedIndex;
             }
 
-            this.frmParent.FnSaveCfg(num2, optionHideShow, optionHideShowProp, optionHideShowFourn, this.TXTBDesc1.Text, this.TXTBDesc2.Text, this.TXTBRefCmd1.Text, this.TXTBRefCmd2.Text, this.CBOXCmd1.SelectedIndex, this.CBOXCmd2.SelectedIndex, optionHideShowSTMin, optionHideShowReport, optionHideShowMove, optionModReport, optionHideShowArr);
+            this.frmParent.FnSaveCfg(pct, optionHideShow, optionHideShowProp, optionHideShowFourn, this.TXTBDesc1.Text, this.TXTBDesc2.Text, this.TXTBRefCmd1.Text, this.TXTBRefCmd2.Text, this.CBOXCmd1.SelectedIndex, this.CBOXCmd2.SelectedIndex, optionHideShowSTMin, optionHideShowReport, optionHideShowMove, optionModReport, optionHideShowArr);
             if (oldOptionHideShow != this.frmParent.OptionHideShow)
             {
                 if (this.frmParent.loaded == 1)
@@ -383,15 +383,15 @@ namespace StockCommander
                     this.frmParent.FnMaskProp(oldOptionHideShowProp, 2);
                 }
             }
-            if (OldOptionHideShowFourn != this.frmParent.OptionHideShowFourn)
+            if (oldOptionHideShowFourn != this.frmParent.OptionHideShowFourn)
             {
                 if (this.frmParent.loaded == 1)
                 {
-                    this.frmParent.FnMaskFourn(OldOptionHideShowFourn, 1);
+                    this.frmParent.FnMaskFourn(oldOptionHideShowFourn, 1);
                 }
                 else
                 {
-                    this.frmParent.FnMaskFourn(OldOptionHideShowFourn, 2);
+                    this.frmParent.FnMaskFourn(oldOptionHideShowFourn, 2);
                 }
             }
             if (oldOptionHideShowArr != this.frmParent.OptionHideShowArr)
@@ -476,7 +476,7 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void FrmConfig_Load(object sender, System.EventArgs e)
         {
-            this.TXTBPrct.Text = (1f * this.frmParent.pct).ToString();
+            this.TXTBPrct.Text = this.frmParent.pct.ToString();
             this.TXTBPrct2.Text = (100f - this.frmParent.pct).ToString();
             currentScrollValue = frmParent.SCListing.Panel2.VerticalScroll.Value;
             if (this.frmParent.OptionHideShow == 1)
@@ -708,12 +708,12 @@ namespace StockCommander
         /// <returns></returns>
         internal string FnRemovePV(string chaine)
         {
-            string text = ";";
-            string text2 = ",";
-            char[] array = text.ToCharArray();
-            for (int i = 0; i < text.Length; i++)
+            string charsToReplace = ";";
+            string replacement = ",";
+            char[] tabCharsToReplace = charsToReplace.ToCharArray();
+            for (int i = 0; i < charsToReplace.Length; i++)
             {
-                chaine = chaine.Replace(array[i].ToString(), text2.ToString());
+                chaine = chaine.Replace(tabCharsToReplace[i].ToString(), replacement);
             }
             if (chaine.Length == 0)
             {
