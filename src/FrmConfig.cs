@@ -11,7 +11,7 @@ namespace StockCommander
         MainWindow frmParent;
         int NbrFourn;
         static int nbrColFourn = 9;
-        TextBox[,] TXTBTabFourn = new TextBox[50, nbrColFourn];
+        TextBox[,] TXTBTabFourn = new TextBox[generalSettings.nbrFourn, nbrColFourn];
         Label[] LBLTitleFourn = new Label[nbrColFourn];
         static int nbrLinesTextBox = 14;
         TableLayoutPanel[] TLPEntreprise = new TableLayoutPanel[99];
@@ -341,16 +341,16 @@ namespace StockCommander
             this.frmParent.RefCmd5 = this.TXTBRefCmd5.Text;
             for(int i=0;i<this.frmParent.nbrActivePlaces;i++)
             {
-                frmParent.entr[i].city = TBEntreprise[i, 6].Text;
-                frmParent.entr[i].fax = TBEntreprise[i, 7].Text;
-                frmParent.entr[i].officialName = TBEntreprise[i,0].Text;
-                frmParent.entr[i].ONSSNumber = TBEntreprise[i,1].Text;
-                frmParent.entr[i].phone = TBEntreprise[i,8].Text;
-                frmParent.entr[i].postCode = TBEntreprise[i,5].Text;
-                frmParent.entr[i].street = TBEntreprise[i,3].Text;
-                frmParent.entr[i].streetNumber = TBEntreprise[i,4].Text;
-                frmParent.entr[i].usualName = TBEntreprise[i,2].Text;
-                frmParent.entr[i].emailCommande = TBEntreprise[i, 9].Text;
+                frmParent.entr[i].city = TBEntreprise[i, lineAdrCity].Text;
+                frmParent.entr[i].fax = TBEntreprise[i, lineFax].Text;
+                frmParent.entr[i].officialName = TBEntreprise[i, lineEndroit].Text;
+                frmParent.entr[i].ONSSNumber = TBEntreprise[i, lineNumEntr].Text;
+                frmParent.entr[i].phone = TBEntreprise[i, linePhone].Text;
+                frmParent.entr[i].postCode = TBEntreprise[i, lineAdrCP].Text;
+                frmParent.entr[i].street = TBEntreprise[i, lineAdrRue].Text;
+                frmParent.entr[i].streetNumber = TBEntreprise[i, lineAdrNum].Text;
+                frmParent.entr[i].usualName = TBEntreprise[i, lineNomEntr].Text;
+                frmParent.entr[i].emailCommande = TBEntreprise[i, lineMailCmd].Text;
                 frmParent.entr[i].emailPOS = TBEntreprise[i, lineMailPOS].Text;
                 frmParent.entr[i].RefCommande = TBEntreprise[i, lineRefCmd].Text;
                 frmParent.entr[i].StockCmdCodeClient = TBEntreprise[i, lineCodeClient].Text;
@@ -646,16 +646,16 @@ namespace StockCommander
             this.CKBPrintFourn.Checked = frmParent.PrintFournByFourn;
             for(int i=0;i< frmParent.nbrActivePlaces;i++)
             {
-                this.TBEntreprise[i, 6].Text = frmParent.entr[i].city;
-                this.TBEntreprise[i, 7].Text = frmParent.entr[i].fax;
-                this.TBEntreprise[i, 0].Text = frmParent.entr[i].officialName;
-                this.TBEntreprise[i, 1].Text = frmParent.entr[i].ONSSNumber;
-                this.TBEntreprise[i, 8].Text = frmParent.entr[i].phone;
-                this.TBEntreprise[i, 5].Text = frmParent.entr[i].postCode;
-                this.TBEntreprise[i, 3].Text = frmParent.entr[i].street;
-                this.TBEntreprise[i, 4].Text = frmParent.entr[i].streetNumber;
-                this.TBEntreprise[i, 2].Text = frmParent.entr[i].usualName;
-                this.TBEntreprise[i, 9].Text = frmParent.entr[i].emailCommande;
+                this.TBEntreprise[i, lineAdrCity].Text = frmParent.entr[i].city;
+                this.TBEntreprise[i, lineFax].Text = frmParent.entr[i].fax;
+                this.TBEntreprise[i, lineEndroit].Text = frmParent.entr[i].officialName;
+                this.TBEntreprise[i, lineNumEntr].Text = frmParent.entr[i].ONSSNumber;
+                this.TBEntreprise[i, linePhone].Text = frmParent.entr[i].phone;
+                this.TBEntreprise[i, lineAdrCP].Text = frmParent.entr[i].postCode;
+                this.TBEntreprise[i, lineAdrRue].Text = frmParent.entr[i].street;
+                this.TBEntreprise[i, lineAdrNum].Text = frmParent.entr[i].streetNumber;
+                this.TBEntreprise[i, lineNomEntr].Text = frmParent.entr[i].usualName;
+                this.TBEntreprise[i, lineMailCmd].Text = frmParent.entr[i].emailCommande;
                 this.TBEntreprise[i, lineMailPOS].Text = frmParent.entr[i].emailPOS;
                 this.TBEntreprise[i, lineRefCmd].Text = frmParent.entr[i].RefCommande;
                 this.TBEntreprise[i, lineCodeClient].Text = frmParent.entr[i].StockCmdCodeClient;
