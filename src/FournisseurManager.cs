@@ -9,7 +9,7 @@ namespace StockCommander
         {
             // The array has 50 fixed slots, as many as the configuration shows; rows past the
             // 50th are not read.
-            fournisseur[] listFourn = new fournisseur[50];
+            fournisseur[] listFourn = new fournisseur[generalSettings.nbrFourn];
                         
             //envoi les données au serveur
             string outputStr = SQLQuery.FnExecSelectQuery("SELECT ID,NomFournisseur,Telephone,Fax,Active,email,CodeBarre,emailAddress2,emailAddress3,sendMailPromo, IDStockCommander FROM StockCmd_Fournisseurs   ;");
@@ -36,7 +36,7 @@ namespace StockCommander
             }
 
             ///initialisation des tableaux jusqu'à 50
-            for (int i = toparse; i < 50; i++)
+            for (int i = toparse; i < generalSettings.nbrFourn; i++)
             {
                 listFourn[i] = new fournisseur();
                 listFourn[i].DBID = -1; // pas encore dans la base
