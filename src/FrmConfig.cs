@@ -476,7 +476,7 @@ namespace StockCommander
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void FrmConfig_Load(object sender, System.EventArgs e)
         {
-            this.TXTBPrct.Text = this.frmParent.pct.ToString();
+            this.TXTBPrct.Text = (1f * this.frmParent.pct).ToString();
             this.TXTBPrct2.Text = (100f - this.frmParent.pct).ToString();
             currentScrollValue = frmParent.SCListing.Panel2.VerticalScroll.Value;
             if (this.frmParent.OptionHideShow == 1)
