@@ -101,7 +101,6 @@ namespace StockCommander
         {
             // 0 is Monday through 6 for Sunday; any other value gives an empty string, and an
             // index outside 0 to 6 throws.
-            int temp = dayLivraison[i];
             if (dayLivraison[i] == 0)
                 return "Lundi";
             if (dayLivraison[i] == 1)

@@ -18,7 +18,6 @@ namespace StockCommander
 
             for (int i = 0; i < toparse && i < listFourn.Length; i++)
             {
-                int id = int.Parse( outputStr.Split(';')[i].Split('|')[0] );
                 listFourn[i] = new fournisseur();
 
                 listFourn[i].DBID = int.Parse(outputStr.Split(';')[i].Split('|')[0]);

@@ -379,7 +379,6 @@ namespace StockCommander
             Graphics g = e.Graphics;
             var line = "empty";
             float linesPerPage = 0;
-            float vertPos = 0;
             float leftMargin = 30;
             float topMargin = 10;
             int nbrPages = 1;

@@ -318,8 +318,7 @@ namespace StockCommander
 
         public static bool LogMailToDB(string dest, string subject, string message)
         {
-            DateTime d = new DateTime();
-            d = DateTime.Now;
+            DateTime d = DateTime.Now;
             // The SENDER value is fixed; the date is local time in MySQL DATETIME format.
             return SQLQuery.FnExecInsertQuery("INSERT INTO `EMAIL_HISTORY` (`ID`, `SENDER`, `DEST`, `SUBJECT`, `CONTENT`, `DATE_MAIL`) VALUES (NULL, 'mail-stockCommander', '" + EscapeSql(dest) + "', '" + EscapeSql(subject) + "', '" + EscapeSql(message) + "', '" + d.ToString("yyyy-MM-dd HH:mm:ss") + "'); "); //true = ok
         }

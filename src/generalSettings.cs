@@ -33,7 +33,7 @@ namespace StockCommander
             {
                 return generalSettings.listColorMain.ElementAt(place);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return Color.LightPink;
             }
@@ -48,7 +48,7 @@ namespace StockCommander
             {
                 return generalSettings.listFilename.ElementAt(place);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }
@@ -64,7 +64,7 @@ namespace StockCommander
             {
                 return generalSettings.listEmails.ElementAt(place);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "";
             }
