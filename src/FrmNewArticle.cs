@@ -202,11 +202,11 @@ namespace StockCommander
         }
 
         /// <summary>
-        /// KeyChar 13 is Enter. It adds and saves the article as the OK button does.
+        /// Enter adds and saves the article as the OK button does.
         /// </summary>
         void CheckKeys(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == '\r')
             {
                 BTOK_Click(sender, e);
             }

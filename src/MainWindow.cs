@@ -339,7 +339,7 @@ namespace StockCommander
                     TextBox tb = new TextBox();
                     tb.ReadOnly = c < colStock;
                     tb.Leave += FnLineEdited;
-                    tb.KeyPress += (s, e) => { if (e.KeyChar == (char)13) FnLineEdited(s, e); };
+                    tb.KeyPress += (s, e) => { if (e.KeyChar == '\r') FnLineEdited(s, e); };
                     ctrl = tb;
                 }
                 ctrl.Name = c.ToString();
@@ -439,7 +439,7 @@ namespace StockCommander
         private void FnFillCBProp(ComboBox cb)
         {
             cb.Items.Clear();
-            cb.Items.AddRange(new object[] { (1f * pct).ToString() + "% - " + (100f - pct).ToString() + "%  - sans report", "100% - 0%", "1/2 - 1/2", "2/3 - 1/3", "75% - 25% ", "85% - 15% ", "9/10 - 1/10" });
+            cb.Items.AddRange(new object[] { pct.ToString() + "% - " + (100f - pct).ToString() + "%  - sans report", "100% - 0%", "1/2 - 1/2", "2/3 - 1/3", "75% - 25% ", "85% - 15% ", "9/10 - 1/10" });
         }
 
         private void FnFillCBFourn(ComboBox cb)
