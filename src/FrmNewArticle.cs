@@ -69,8 +69,8 @@ namespace StockCommander
         private Button BTListingCurrentPOS;
         private GroupBox groupBox1;
         private Button BTListingCurrentPOSWithFourn;
-        private Button button1;
-        private Button button2;
+        private Button BTListingCurrentPOSWithFournAndStock;
+        private Button BTListArticlesWithStock;
         private FlowLayoutPanel FLPPos;
         private Label label2;
         private TextBox TBPLU;
@@ -931,7 +931,7 @@ namespace StockCommander
         /// <summary>
         /// This is the "Ref, price and stock" button, which groups by supplier.
         /// </summary>
-        void button1_Click(object sender, EventArgs e)
+        void BTListingCurrentPOSWithFournAndStock_Click(object sender, EventArgs e)
         {
             FnCreateListingWithRefAndFournAndPriceAndStockForCurrentPOSGroupedByFournisseurs();
         }
@@ -939,7 +939,7 @@ namespace StockCommander
         /// <summary>
         /// This is the "Listing Articles avec stock" button.
         /// </summary>
-        void button2_Click(object sender, EventArgs e)
+        void BTListArticlesWithStock_Click(object sender, EventArgs e)
         {
             FnCreateListingWithStock();
         }
@@ -975,8 +975,8 @@ namespace StockCommander
             this.BTListArticles = new System.Windows.Forms.Button();
             this.BTListingCurrentPOS = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BTListArticlesWithStock = new System.Windows.Forms.Button();
+            this.BTListingCurrentPOSWithFournAndStock = new System.Windows.Forms.Button();
             this.BTListingCurrentPOSWithFourn = new System.Windows.Forms.Button();
             this.FLPPos = new System.Windows.Forms.FlowLayoutPanel();
             this.TBPLU = new System.Windows.Forms.TextBox();
@@ -1168,8 +1168,8 @@ namespace StockCommander
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button2);
-            this.groupBox1.Controls.Add(this.button1);
+            this.groupBox1.Controls.Add(this.BTListArticlesWithStock);
+            this.groupBox1.Controls.Add(this.BTListingCurrentPOSWithFournAndStock);
             this.groupBox1.Controls.Add(this.BTListingCurrentPOSWithFourn);
             this.groupBox1.Controls.Add(this.BTListArticles);
             this.groupBox1.Controls.Add(this.BTListingCurrentPOS);
@@ -1180,26 +1180,26 @@ namespace StockCommander
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Listings Articles";
             // 
-            // button2
+            // BTListArticlesWithStock
             // 
-            this.button2.Location = new System.Drawing.Point(13, 67);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(327, 33);
-            this.button2.TabIndex = 56;
-            this.button2.Text = "Listing Articles avec stock";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.BTListArticlesWithStock.Location = new System.Drawing.Point(13, 67);
+            this.BTListArticlesWithStock.Name = "BTListArticlesWithStock";
+            this.BTListArticlesWithStock.Size = new System.Drawing.Size(327, 33);
+            this.BTListArticlesWithStock.TabIndex = 56;
+            this.BTListArticlesWithStock.Text = "Listing Articles avec stock";
+            this.BTListArticlesWithStock.UseVisualStyleBackColor = true;
+            this.BTListArticlesWithStock.Click += new System.EventHandler(this.BTListArticlesWithStock_Click);
             // 
-            // button1
+            // BTListingCurrentPOSWithFournAndStock
             // 
-            this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.Location = new System.Drawing.Point(14, 155);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(327, 30);
-            this.button1.TabIndex = 55;
-            this.button1.Text = "Listing Articles avec Ref et Prix et Stock - POS ouvert";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BTListingCurrentPOSWithFournAndStock.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BTListingCurrentPOSWithFournAndStock.Location = new System.Drawing.Point(14, 155);
+            this.BTListingCurrentPOSWithFournAndStock.Name = "BTListingCurrentPOSWithFournAndStock";
+            this.BTListingCurrentPOSWithFournAndStock.Size = new System.Drawing.Size(327, 30);
+            this.BTListingCurrentPOSWithFournAndStock.TabIndex = 55;
+            this.BTListingCurrentPOSWithFournAndStock.Text = "Listing Articles avec Ref et Prix et Stock - POS ouvert";
+            this.BTListingCurrentPOSWithFournAndStock.UseVisualStyleBackColor = true;
+            this.BTListingCurrentPOSWithFournAndStock.Click += new System.EventHandler(this.BTListingCurrentPOSWithFournAndStock_Click);
             // 
             // BTListingCurrentPOSWithFourn
             // 

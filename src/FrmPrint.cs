@@ -50,12 +50,12 @@ namespace StockCommander
         private System.Windows.Forms.Button BTExcelPrint;
         private System.Windows.Forms.Button BTExcel;
         private System.Windows.Forms.Button BTSendPerMail;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BTPDF;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage TabImpression;
         private System.Windows.Forms.TabPage TabMontants;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button BTCancelMontants;
+        private System.Windows.Forms.Button BTNoteMontants;
         private System.Windows.Forms.TextBox TBMontants;
         private System.Windows.Forms.Button BTSendPerMailWithCSV;
 
@@ -746,7 +746,7 @@ namespace StockCommander
         /// <summary>
         /// Exports PDFs without mailing them.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void BTPDF_Click(object sender, EventArgs e)
         {
             directPrint = false;
             FnTempTxtBoxXLS(false, true);
@@ -850,7 +850,7 @@ namespace StockCommander
             return msgPromoRetourEmail;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void BTCancelMontants_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -858,7 +858,7 @@ namespace StockCommander
         /// <summary>
         /// Only unlocks the totals box. The edits are not read back anywhere in this form.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void BTNoteMontants_Click(object sender, EventArgs e)
         {
             TBMontants.ReadOnly = false;
         }
@@ -909,13 +909,13 @@ namespace StockCommander
             this.BTExcelPrint = new System.Windows.Forms.Button();
             this.BTExcel = new System.Windows.Forms.Button();
             this.BTSendPerMail = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BTPDF = new System.Windows.Forms.Button();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.TabImpression = new System.Windows.Forms.TabPage();
             this.TabMontants = new System.Windows.Forms.TabPage();
-            this.button3 = new System.Windows.Forms.Button();
+            this.BTNoteMontants = new System.Windows.Forms.Button();
             this.TBMontants = new System.Windows.Forms.TextBox();
-            this.button2 = new System.Windows.Forms.Button();
+            this.BTCancelMontants = new System.Windows.Forms.Button();
             this.BTSendPerMailWithCSV = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
             this.TabImpression.SuspendLayout();
@@ -1041,16 +1041,16 @@ namespace StockCommander
             this.BTSendPerMail.UseVisualStyleBackColor = true;
             this.BTSendPerMail.Click += new System.EventHandler(this.BTSendPerMail_Click);
             // 
-            // button1
+            // BTPDF
             // 
-            this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.Location = new System.Drawing.Point(226, 38);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(92, 23);
-            this.button1.TabIndex = 21;
-            this.button1.Text = "PDF";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BTPDF.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BTPDF.Location = new System.Drawing.Point(226, 38);
+            this.BTPDF.Name = "BTPDF";
+            this.BTPDF.Size = new System.Drawing.Size(92, 23);
+            this.BTPDF.TabIndex = 21;
+            this.BTPDF.Text = "PDF";
+            this.BTPDF.UseVisualStyleBackColor = true;
+            this.BTPDF.Click += new System.EventHandler(this.BTPDF_Click);
             // 
             // tabControl1
             // 
@@ -1073,7 +1073,7 @@ namespace StockCommander
             this.TabImpression.Controls.Add(this.LBLSautPage);
             this.TabImpression.Controls.Add(this.BTSendPerMail);
             this.TabImpression.Controls.Add(this.BTNote);
-            this.TabImpression.Controls.Add(this.button1);
+            this.TabImpression.Controls.Add(this.BTPDF);
             this.TabImpression.Controls.Add(this.CKBDefautPrinter);
             this.TabImpression.Controls.Add(this.BTExcel);
             this.TabImpression.Controls.Add(this.BTExcelPrint);
@@ -1087,9 +1087,9 @@ namespace StockCommander
             // 
             // TabMontants
             // 
-            this.TabMontants.Controls.Add(this.button3);
+            this.TabMontants.Controls.Add(this.BTNoteMontants);
             this.TabMontants.Controls.Add(this.TBMontants);
-            this.TabMontants.Controls.Add(this.button2);
+            this.TabMontants.Controls.Add(this.BTCancelMontants);
             this.TabMontants.Location = new System.Drawing.Point(4, 22);
             this.TabMontants.Name = "TabMontants";
             this.TabMontants.Padding = new System.Windows.Forms.Padding(3);
@@ -1098,18 +1098,18 @@ namespace StockCommander
             this.TabMontants.Text = "Montants";
             this.TabMontants.UseVisualStyleBackColor = true;
             // 
-            // button3
+            // BTNoteMontants
             // 
-            this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button3.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button3.Location = new System.Drawing.Point(1031, 38);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(88, 25);
-            this.button3.TabIndex = 6;
-            this.button3.Text = "Annoter";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.BTNoteMontants.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.BTNoteMontants.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BTNoteMontants.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.BTNoteMontants.Location = new System.Drawing.Point(1031, 38);
+            this.BTNoteMontants.Name = "BTNoteMontants";
+            this.BTNoteMontants.Size = new System.Drawing.Size(88, 25);
+            this.BTNoteMontants.TabIndex = 6;
+            this.BTNoteMontants.Text = "Annoter";
+            this.BTNoteMontants.UseVisualStyleBackColor = true;
+            this.BTNoteMontants.Click += new System.EventHandler(this.BTNoteMontants_Click);
             // 
             // TBMontants
             // 
@@ -1126,18 +1126,18 @@ namespace StockCommander
             this.TBMontants.Size = new System.Drawing.Size(1113, 537);
             this.TBMontants.TabIndex = 5;
             // 
-            // button2
+            // BTCancelMontants
             // 
-            this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button2.Location = new System.Drawing.Point(1031, 7);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(88, 25);
-            this.button2.TabIndex = 4;
-            this.button2.Text = "Fermer";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.BTCancelMontants.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.BTCancelMontants.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BTCancelMontants.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.BTCancelMontants.Location = new System.Drawing.Point(1031, 7);
+            this.BTCancelMontants.Name = "BTCancelMontants";
+            this.BTCancelMontants.Size = new System.Drawing.Size(88, 25);
+            this.BTCancelMontants.TabIndex = 4;
+            this.BTCancelMontants.Text = "Fermer";
+            this.BTCancelMontants.UseVisualStyleBackColor = true;
+            this.BTCancelMontants.Click += new System.EventHandler(this.BTCancelMontants_Click);
             // 
             // BTSendPerMailWithCSV
             // 
