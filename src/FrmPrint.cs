@@ -419,9 +419,9 @@ namespace StockCommander
         }
         /// <summary>
         /// Reads "data\listCommandes.dat" relative to the current directory. Each line is
-        /// "index;yyyy-MM-dd;quantity;text;amount". Only lines whose first field equals
-        /// currentPlace are kept. A malformed field throws out of int.Parse or double.Parse, after
-        /// the file is closed.
+        /// "place;yyyy-MM-dd;supplier index;supplier name;amount", as Commande.PrintToFile writes
+        /// it. Only lines whose first field equals currentPlace are kept. A malformed field throws
+        /// out of int.Parse or double.Parse, after the file is closed.
         /// </summary>
         private void LoadCommandHistory()
         {
@@ -436,13 +436,13 @@ namespace StockCommander
                     while (ligne != null)
                     {
                         String[] t = ligne.Split(';');
-                        int fournisseurIndice = int.Parse(t[0]);
-                        if (fournisseurIndice == this.currentPlace)
+                        int place = int.Parse(t[0]);
+                        if (place == this.currentPlace)
                         {
                             DateTime date = new DateTime(int.Parse(t[1].Split('-')[0]), int.Parse(t[1].Split('-')[1]), int.Parse(t[1].Split('-')[2]));
                             double montant = double.Parse(t[4]);
-                            int quantite = int.Parse(t[2]);
-                            listCommandesHistory.Add(new Commande(t[3], quantite, montant, date, fournisseurIndice));
+                            int fournisseurIndice = int.Parse(t[2]);
+                            listCommandesHistory.Add(new Commande(t[3], fournisseurIndice, montant, date, place));
                         }
                         ligne = streamRead.ReadLine();
                     }
