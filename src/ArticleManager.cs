@@ -664,7 +664,7 @@ namespace StockCommander
             String delimiter = ";";
             int intArtFound = (tabGroupBySupplier.Length - tabGroupBySupplier.Replace(delimiter, "").Length) / delimiter.Length;
             string montantpp = "";
-            string lastNumOfDB = "";
+            string lastLibFournisseur = "";
             
              
             for (int i = 0; i < intArtFound; i++)
@@ -679,9 +679,9 @@ namespace StockCommander
                 SUMamount = tabGroupBySupplier.Split(';')[i].Split('|')[3].PadLeft(9) + "€";
                 // Rows are sorted by supplier, so a new header line starts only when the supplier
                 // name changes. Its entries follow on the same line.
-                if (lastNumOfDB != LibFournisseur)
+                if (lastLibFournisseur != LibFournisseur)
                 {
-                    lastNumOfDB = LibFournisseur;
+                    lastLibFournisseur = LibFournisseur;
                     montantpp = montantpp + "\r\n" + LibFournisseur;
                 }
                 montantpp = montantpp + ": " + TimeStamp + " " + SUMamount;

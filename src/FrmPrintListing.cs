@@ -382,16 +382,16 @@ namespace StockCommander
             float leftMargin = 30;
             float topMargin = 10;
             int nbrPages = 1;
-            int tmp = lineNbr;
+            int nbrLinesOnPage = lineNbr;
             if (!CKB1Page.Checked && !CKSortFourn.Checked)
             {
-                tmp = 60;
+                nbrLinesOnPage = 60;
                 decimal dlineNbr = Convert.ToDecimal(lineNbr);
-                decimal d60 = Convert.ToDecimal(tmp);
+                decimal dLinesOnPage = Convert.ToDecimal(nbrLinesOnPage);
                 // Example: 130 lines / 60 per page rounds up to 3 pages.
-                nbrPages = Convert.ToInt32(Math.Ceiling(dlineNbr / d60));
+                nbrPages = Convert.ToInt32(Math.Ceiling(dlineNbr / dLinesOnPage));
             }
-            for (int i = 0; i < tmp; i++)
+            for (int i = 0; i < nbrLinesOnPage; i++)
             {
                 line = myReader.ReadLine();
                 usedFont.Dispose();
