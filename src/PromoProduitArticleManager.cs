@@ -9,7 +9,7 @@ namespace StockCommander
     {
         internal static bool DeleteArticleFromAllPromos(article article)
         {
-            return SQLQuery.FnExecUpdateQuery("UPDATE `PromoProduitArticle` SET `Active` = '0' WHERE `PromoProduitArticle`.`IDArticleCmd` = '" + Convert.ToString(article.DBID).Replace("\\", "\\\\").Replace("'", "''") + "' ; ");
+            return SQLQuery.FnExecUpdateQuery("UPDATE `PromoProduitArticle` SET `Active` = '0' WHERE `PromoProduitArticle`.`IDArticleCmd` = '" + article.DBID.Replace("\\", "\\\\").Replace("'", "''") + "' ; ");
             
         }
     }
